@@ -55,15 +55,16 @@ public class LuaManager {
         LuaTable script_table = GetGlobal ("LuaEvent") as LuaTable;
         if (script_table != null) {
             LuaFunction func = (LuaFunction)script_table ["FireEvent"];
-            object[] func_args = new object[args.Length+1];
+            object[] func_args = new object[args.Length+2];
             int index = 0;
-            // The game object goes first, then the caller's arguments, with LuaEvent passed as
-            // self.
+            // LuaEvent goes first as self, then the game object, then the caller's arguments, each
+            // as its own Lua argument.
+            func_args [index++] = script_table;
             func_args [index++] = game_object;
             foreach (var arg in args) {
                 func_args [index++] = arg;
             }
-            func.call (script_table,func_args);
+            func.call (func_args);
         }
     }
 

@@ -1,0 +1,2 @@
+-- Only in the update on the server.
+return "new cards this week"

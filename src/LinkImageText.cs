@@ -1,0 +1,4 @@
+using UnityEngine.UI;
+
+public class LinkImageText : Text {
+}
