@@ -80,6 +80,7 @@ static class Game
 		if (Server != null) return;
 		// The test runner holds a pool thread; downloads and the server need others at once.
 		ThreadPool.SetMinThreads(16, 16);
+		AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(Root, true);
 		Application.streamingAssetsPath = Streaming;
 		Shipped.AddRange(new[] {
 			Bundle(Streaming, "js.ab", Js),

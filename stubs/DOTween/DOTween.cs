@@ -219,29 +219,22 @@ namespace DG.Tweening
 			return To(t, duration, k => t.localScale = from + Shake(strength, k));
 		}
 
-		public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration)
+		static Tweener ColorTo(Component target, Func<Color> get, Action<Color> set, Color endValue, float duration)
 		{
-			Color from = target.color;
-			return To(target, duration, k => target.color = Lerp(from, endValue, k));
+			Color from = get();
+			return To(target, duration, k => set(Lerp(from, endValue, k)));
 		}
 
-		public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
+		static Tweener FadeTo(Component target, Func<Color> get, Action<Color> set, float endValue, float duration)
 		{
-			float from = target.color.a;
-			return To(target, duration, k => { Color c = target.color; c.a = Lerp(from, endValue, k); target.color = c; });
+			float from = get().a;
+			return To(target, duration, k => { Color c = get(); c.a = Lerp(from, endValue, k); set(c); });
 		}
 
-		public static Tweener DOColor(this Image target, Color endValue, float duration)
-		{
-			Color from = target.color;
-			return To(target, duration, k => target.color = Lerp(from, endValue, k));
-		}
-
-		public static Tweener DOFade(this Image target, float endValue, float duration)
-		{
-			float from = target.color.a;
-			return To(target, duration, k => { Color c = target.color; c.a = Lerp(from, endValue, k); target.color = c; });
-		}
+		public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration) { return ColorTo(target, () => target.color, c => target.color = c, endValue, duration); }
+		public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration) { return FadeTo(target, () => target.color, c => target.color = c, endValue, duration); }
+		public static Tweener DOColor(this Image target, Color endValue, float duration) { return ColorTo(target, () => target.color, c => target.color = c, endValue, duration); }
+		public static Tweener DOFade(this Image target, float endValue, float duration) { return FadeTo(target, () => target.color, c => target.color = c, endValue, duration); }
 
 		/// <summary>Reveals endValue a character at a time; the rest shows scrambled characters, or the old text when not scrambling.</summary>
 		public static Tweener DOText(this Text target, string endValue, float duration, bool richTextEnabled, ScrambleMode scrambleMode, string scrambleChars)

@@ -10,7 +10,7 @@ namespace HutongGames.PlayMaker
 	public class ActionCategoryAttribute : Attribute { public ActionCategoryAttribute(string category) { } }
 	public class TooltipAttribute : Attribute { public TooltipAttribute(string text) { } }
 	public class RequiredFieldAttribute : Attribute { }
-	public enum UIHint { None, Variable, FsmGameObject, FsmBool, FsmFloat }
+	public enum UIHint { Variable, FsmGameObject, FsmBool, FsmFloat }
 	public class UIHintAttribute : Attribute { public UIHintAttribute(UIHint hint) { } }
 
 	public class FsmString { public string Value; }

@@ -22,7 +22,7 @@ namespace SLua
 		public LuaBinderAttribute(int order) { this.order = order; }
 	}
 
-	public enum LuaSvrFlag { LSF_BASIC = 0, LSF_DEBUG = 1 }
+	public enum LuaSvrFlag { LSF_DEBUG = 1 }
 	public enum LuaGCOptions { LUA_GCSTEP = 5 }
 
 	public static class LuaDLL

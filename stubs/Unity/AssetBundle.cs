@@ -43,7 +43,6 @@ namespace UnityEngine
 		{
 			if (!entries.TryGetValue(name, out byte[] data)) return null;
 			Object asset = name == "AssetBundleManifest" ? new AssetBundleManifest(Encoding.UTF8.GetString(data)) : new TextAsset(data);
-			asset.name = Path.GetFileNameWithoutExtension(name);
 			return type.IsInstanceOfType(asset) ? asset : null;
 		}
 
@@ -91,7 +90,6 @@ namespace UnityEngine
 		public static bool operator !=(Hash128 a, Hash128 b) { return a.value != b.value; }
 		public override bool Equals(object o) { return o is Hash128 h && h == this; }
 		public override int GetHashCode() { return (value ?? "").GetHashCode(); }
-		public override string ToString() { return value ?? "00000000000000000000000000000000"; }
 	}
 
 	public class WWWForm

@@ -131,7 +131,7 @@ namespace UnityEngine.UI
 {
 	public class Graphic : MonoBehaviour
 	{
-		public virtual Color color { get; set; } = Color.white;
+		public Color color { get; set; } = Color.white;
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 	}
 

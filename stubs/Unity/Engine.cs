@@ -67,7 +67,7 @@ namespace UnityEngine
 			string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path) ?? "");
 			if (!Directory.Exists(dir)) return null;
 			foreach (string file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*"))
-				return new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
+				return new TextAsset(File.ReadAllBytes(file));
 			return null;
 		}
 	}
