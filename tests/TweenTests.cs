@@ -87,7 +87,7 @@ public class TweenTests
 		Game.Fresh();
 		var objs = new LuaTable(LuaSvr.mainState);
 		Game.Set("objs", objs);
-		GameObject kill = Obj(objs, "kill"), stop = Obj(objs, "stop"), ease = Obj(objs, "ease");
+		GameObject kill = Obj(objs, "kill"), stop = Obj(objs, "stop"), ease = Obj(objs, "ease"), back = Obj(objs, "back");
 		Assert.Equal(2.0, Game.Lua("""
 			done = {}
 			DOTween.DOMove(objs.kill, Vector3(5, 0, 0), 1, false, function() done[#done + 1] = "kill" end)
@@ -103,8 +103,11 @@ public class TweenTests
 		Assert.Equal(Vector3.zero, stop.transform.position);
 		Assert.Equal("kill", Game.Lua("return table.concat(done)"));
 
-		Game.Lua("DOTween.DOLocalMoveEase(objs.ease, Vector3(4, 0, 0), 1, false, 5)");
+		Game.Lua("DOTween.DOLocalMoveEase(objs.ease, Vector3(4, 0, 0), 1, false, 5) DOTween.DOLocalMoveEase(objs.back, Vector3(1, 0, 0), 1, false, 27)");
 		Game.Frames(25);
 		Assert.Equal(1f, ease.transform.localPosition.x, 1);
+		Assert.Equal(1.0877f, back.transform.localPosition.x, 2);
+		Game.Frames(30);
+		Assert.Equal(1f, back.transform.localPosition.x);
 	}
 }

@@ -127,9 +127,9 @@ namespace DG.Tweening
 		static readonly System.Random random = new System.Random();
 
 		static Tweener To(Component target, float duration, Action<float> apply) { return DOTweenComponent.Add(new Tweener(), target, duration, apply); }
-		static Vector3 Lerp(Vector3 a, Vector3 b, float k) { return k >= 1f ? b : a + (b - a) * k; }
-		static float Lerp(float a, float b, float k) { return k >= 1f ? b : a + (b - a) * k; }
-		static Color Lerp(Color a, Color b, float k) { return k >= 1f ? b : new Color(Lerp(a.r, b.r, k), Lerp(a.g, b.g, k), Lerp(a.b, b.b, k), Lerp(a.a, b.a, k)); }
+		static Vector3 Lerp(Vector3 a, Vector3 b, float k) { return k == 1f ? b : a + (b - a) * k; }
+		static float Lerp(float a, float b, float k) { return k == 1f ? b : a + (b - a) * k; }
+		static Color Lerp(Color a, Color b, float k) { return k == 1f ? b : new Color(Lerp(a.r, b.r, k), Lerp(a.g, b.g, k), Lerp(a.b, b.b, k), Lerp(a.a, b.a, k)); }
 		static Vector3 Snap(Vector3 v, bool snapping) { return snapping ? new Vector3((float)Math.Round(v.x), (float)Math.Round(v.y), (float)Math.Round(v.z)) : v; }
 		static float Wrap(float a) { a %= 360f; return a > 180f ? a - 360f : a < -180f ? a + 360f : a; }
 
