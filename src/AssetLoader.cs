@@ -22,6 +22,7 @@ public class AssetLoader
 			return false;
 		}
 		AssetBundle bundle = AssetBundle.LoadFromFile(path);
+		loadedAssetBundle.Add("game.ab", bundle);
 		TextAsset ta = (TextAsset)bundle.LoadAsset<TextAsset>("Assets/ab_info.txt");
 		JsonData t = JsonMapper.ToObject(ta.text);
 		foreach(string key in t.Keys)

@@ -9,7 +9,7 @@ public class AutoFadeout : MonoBehaviour {
 	void Start () 
 	{
 		CanvasRenderer renderer = this.GetComponent<CanvasRenderer>();
-		renderer.SetAlpha (0f);
+		renderer.SetAlpha (fade_time > 0 ? 1f : 0f);
 	}
 	
 	void Update () 

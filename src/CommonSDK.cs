@@ -104,7 +104,8 @@ public class CommonSDK : MonoBehaviour
 	void Start()
 	{
 		// A component already placed in the scene registers itself here, so InitCallback does not
-		// create a second host object.
+		// create a second host object; it sends initSDK unless Instance already has.
+		if (_instance == null) sdkObj.Call("initSDK", activity);
 		_instance = this;
 		DontDestroyOnLoad(gameObject);
 	}
@@ -263,10 +264,10 @@ public class CommonSDK : MonoBehaviour
 
 	public void showInter(string adId, LuaFunction cb)
     {
-        // Lua-facing overload. Lua receives the success flag and the "adId" from Data.
+        // Lua-facing overload. Lua receives the success flag and the "adId" from Data, empty when Data has none.
         StartCoroutine(showInter(adId, (nResult, jsonCustomData) => {
 			bool result = (nResult == 1);
-			cb.call(result, (string)jsonCustomData["adId"]);
+			cb.call(result, jsonCustomData.ContainsKey("adId") ? (string)jsonCustomData["adId"] : string.Empty);
 		}));
     }
 

@@ -118,12 +118,21 @@ public class GameUpdater : MonoBehaviour
             if (!string.IsNullOrEmpty(www_manifest.error))
             {
                 Debug.LogError("www.error is " + www_manifest.error);
+                isInitialize = true;
+                isComplete = true;
                 yield break;
             }
 
             string info_url = RealAssetBaseURL + "file_info";
             WWW www_info = new WWW(info_url);
             yield return www_info;
+            if (!string.IsNullOrEmpty(www_info.error))
+            {
+                Debug.LogError("www.error is " + www_info.error);
+                isInitialize = true;
+                isComplete = true;
+                yield break;
+            }
             AssetBundleManifest remote_manifest = remoteBundle.LoadAsset<AssetBundleManifest>("AssetBundleManifest");
 
             JsonData file_info = JsonMapper.ToObject(www_info.text);
@@ -241,6 +250,7 @@ public class GameUpdater : MonoBehaviour
         string remote_url = RealAssetBaseURL + file_name;
         WWW www_file = new WWW(remote_url);
         Debug.Log("Start Download file " + remote_url);
+        while (!www_file.isDone) System.Threading.Thread.Sleep(10);
         if (!string.IsNullOrEmpty(www_file.error))
         {
             Debug.LogError("Download Failed! Error is " + www_file.error);

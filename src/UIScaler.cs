@@ -20,7 +20,7 @@ public class UIScaler : MonoBehaviour {
 		fsm.SendEvent("SELECT");
 	}
 
-	public void OnMouseLeave(){
+	public void OnMouseExit(){
 		PlayMakerFSM fsm = GetComponent<PlayMakerFSM>();
 		if( !fsm ) return;
 		fsm.SendEvent("UNSELECT");

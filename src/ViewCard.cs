@@ -16,7 +16,7 @@ public class ViewCard : MonoBehaviour {
 	/// The right button is checked first. Each click sends exactly one event, and objects without a
 	/// state machine ignore it.
 	/// </summary>
-	public void OnMouseDown(){
+	public void OnMouseOver(){
 		if( Input.GetMouseButtonDown(1) ){
 			PlayMakerFSM fsm = GetComponent<PlayMakerFSM>();
 			if( !fsm ) return;

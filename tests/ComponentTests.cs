@@ -68,15 +68,19 @@ public class ComponentTests
 	{
 		Game.Fresh();
 		var card = new GameObject("card");
-		var view = card.AddComponent<ViewCard>();
+		card.AddComponent<ViewCard>();
 		PlayMakerFSM fsm = Fsm(card, State("idle", ("RIGHT_CLICK", "menu")), State("menu", ("LEFT_CLICK", "picked")), State("picked"));
+		Host.MouseOver = card;
 		Host.MouseButtonDown = 1;
-		view.OnMouseDown();
+		Host.Frame(0.02f);
 		Assert.Equal("menu", fsm.ActiveState.Name);
 		Host.MouseButtonDown = 0;
-		view.OnMouseDown();
+		Host.Frame(0.02f);
 		Assert.Equal("picked", fsm.ActiveState.Name);
-		new GameObject("bare").AddComponent<ViewCard>().OnMouseDown();
+		Host.MouseOver = new GameObject("bare");
+		Host.MouseOver.AddComponent<ViewCard>();
+		Host.MouseButtonDown = 1;
+		Host.Frame(0.02f);
 	}
 
 	[Fact]
@@ -87,9 +91,11 @@ public class ComponentTests
 		var scaler = go.AddComponent<UIScaler>();
 		scaler.raw_scale = new Vector3(2, 2, 1);
 		PlayMakerFSM fsm = Fsm(go, State("idle", ("SELECT", "selected")), State("selected", ("UNSELECT", "idle")));
-		scaler.OnMouseEnter();
+		Host.MouseOver = go;
+		Host.Frame(0.02f);
 		Assert.Equal("selected", fsm.ActiveState.Name);
-		scaler.OnMouseLeave();
+		Host.MouseOver = null;
+		Host.Frame(0.02f);
 		Assert.Equal("idle", fsm.ActiveState.Name);
 
 		scaler.FocusIn();
@@ -200,6 +206,9 @@ public class ComponentTests
 		var go = new GameObject("toast");
 		var canvas = go.AddComponent<CanvasRenderer>();
 		var fade = go.AddComponent<AutoFadeout>();
+		var tip = new GameObject("tip");
+		var tipCanvas = tip.AddComponent<CanvasRenderer>();
+		tip.AddComponent<AutoFadeout>().fade_time = 2;
 		Host.Frame(0.02f);
 		Assert.Equal(0f, canvas.GetAlpha());
 
@@ -208,6 +217,7 @@ public class ComponentTests
 		Game.Lua("fade.fade_time = 2");
 		Game.Frames(50);
 		Assert.Equal(0.5f, canvas.GetAlpha(), 2);
+		Assert.Equal(0.49f, tipCanvas.GetAlpha(), 2);
 		Assert.Equal(2, fade.fade_time);
 		Game.Frames(52);
 		Assert.True(canvas.GetAlpha() <= 0f);

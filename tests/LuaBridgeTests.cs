@@ -106,7 +106,9 @@ public class LuaBridgeTests
 	[Fact]
 	public void SdkCallsFromLuaReachTheirCallbacks()
 	{
+		com.common.sdkinterface.CommonSdk.Initialized = false;
 		Game.Fresh();
+		Assert.True(com.common.sdkinterface.CommonSdk.Initialized);
 		Game.Lua("""
 			sdk = CommonSDK.Instance
 			answers = {}
@@ -129,6 +131,10 @@ public class LuaBridgeTests
 		Assert.Equal(false, Game.Lua("return sdk:checkVideo() or sdk:checkInter() or sdk:isShowMoreApp() or sdk:startMoreApp() or sdk:isShowFreeReward()"));
 		Assert.Equal(com.common.sdkinterface.CommonSdk.DeviceId, Game.Lua("return sdk:getDeviceId()"));
 		Assert.Contains(CommonSDK.FACEBOOK_URL, Host.OpenedURLs);
+
+		Game.Lua("sdk:showInter('i2', function(...) answers.inter = table.pack(...) end)");
+		CommonSDK.Instance.SDKCallBack("{\"Event\":\"showInterstitial\",\"Result\":0,\"Data\":{}}");
+		Assert.Equal("false,", Game.Lua("return tostring(answers.inter[1]) .. ',' .. answers.inter[2]"));
 	}
 
 	[Fact]

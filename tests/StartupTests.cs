@@ -68,18 +68,21 @@ public class StartupTests
 	}
 
 	[Theory]
-	[InlineData("1.0.0", true)]
-	[InlineData(null, true)]
-	[InlineData("2.0.0", false)]
-	public void SameVersionOrOfflineCompletesAndANewerMajorVersionWaits(string remoteVersion, bool completes)
+	[InlineData("1.0.0", null, true)]
+	[InlineData(null, null, true)]
+	[InlineData("1.0.1", "Android", true)]
+	[InlineData("1.0.1", "file_info", true)]
+	[InlineData("2.0.0", null, false)]
+	public void SameVersionOfflineOrAFailedDownloadCompletesAndANewerMajorVersionWaits(string remoteVersion, string missing, bool completes)
 	{
 		Game.Fresh();
 		if (remoteVersion == null) Game.Server.Dispose();
 		else Game.Publish(remoteVersion, Game.Shipped);
+		if (missing != null) File.Delete(Path.Combine(Game.Remote, missing));
 		try
 		{
 			var scene = new Game.FirstScene();
-			Assert.True(Game.Run(() => scene.Updater.isComplete || scene.Updater.remote_version != null));
+			Assert.True(Game.Run(() => scene.Updater.isComplete || (!completes && scene.Updater.remote_version != null)));
 			Game.Frames(20);
 			Assert.Equal(completes, scene.Updater.isComplete);
 			Assert.Equal(completes, scene.Updater.isInitialize);
@@ -90,7 +93,22 @@ public class StartupTests
 		finally
 		{
 			if (remoteVersion == null) Game.StartServer();
+			if (missing != null) Game.Publish(remoteVersion, Game.Shipped);
 		}
+	}
+
+	class Fetcher : GameUpdater { public bool Fetch(string file) { return DownloadFile(file); } }
+
+	[Fact]
+	public void DownloadFileWritesTheWholeFileAndFailsOnAMissingOne()
+	{
+		Game.Fresh();
+		var fetcher = new GameObject("fetcher").AddComponent<Fetcher>();
+		fetcher.PlatformName = AssetBundles.Utility.GetPlatformName();
+		fetcher.SetAssetURL(Game.Server.Url);
+		Assert.True(fetcher.Fetch("file_info"));
+		Assert.Equal(File.ReadAllBytes(Path.Combine(Game.Remote, "file_info")), File.ReadAllBytes(Persistent("file_info")));
+		Assert.False(fetcher.Fetch("missing.ab"));
 	}
 
 	[Fact]

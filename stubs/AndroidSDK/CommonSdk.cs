@@ -26,6 +26,8 @@ namespace com.common.sdkinterface
 	{
 		/// <summary>Settings of the stand-in: what the device and the app store would report.</summary>
 		public static string Version = "1.0.0", DeviceId = "stand-in-device";
+		/// <summary>Set when the game calls initSDK.</summary>
+		public static bool Initialized;
 		string savedData;
 
 		static void Answer(string ev, int result, object data)
@@ -34,7 +36,7 @@ namespace com.common.sdkinterface
 			com.unity3d.player.UnityPlayer.UnitySendMessage("CommonSDK_Unity", "SDKCallBack", json);
 		}
 
-		public void initSDK(object activity) { }
+		public void initSDK(object activity) { Initialized = true; }
 		public string getVersion(object activity) { return Version; }
 		public string getDeviceId() { return DeviceId; }
 		public void toastMsg(string msg) { Console.WriteLine("[toast] " + msg); }
