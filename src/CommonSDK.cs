@@ -67,12 +67,12 @@ public class CommonSDK : MonoBehaviour
 	[System.Runtime.InteropServices.DllImport("__Internal")]
 	private static extern string _getVersion();
 
-	private static string UNTIFY_CLASS = "com.unity3d.player.UnityPlayer";
+	private static string UNITY_CLASS = "com.unity3d.player.UnityPlayer";
 	/// <summary>
 	/// Static initializers run when the type is first touched, so the Android bridge objects exist
 	/// before Instance or any method is used.
 	/// </summary>
-	private static AndroidJavaClass unityClass = new AndroidJavaClass(UNTIFY_CLASS);
+	private static AndroidJavaClass unityClass = new AndroidJavaClass(UNITY_CLASS);
 	private static AndroidJavaObject activity = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
 	private static string JAVA_CLASS_ANDROID = "com.common.sdkinterface.CommonSdk";
 	private static AndroidJavaObject sdkObj = new AndroidJavaObject(JAVA_CLASS_ANDROID);
@@ -154,7 +154,7 @@ public class CommonSDK : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Querices the players. 暂不实现
+	/// Queries the players. 暂不实现
 	/// </summary>
 	[DoNotToLua]
 	public void Query(CallBack cb)
