@@ -19,7 +19,7 @@ public class CommonSDK : MonoBehaviour
 	
 	/// <summary>
 	/// These values match the "Result" integer sent by the native side. The Lua overloads compare
-	/// against 1 directly.
+	/// against SUCCESS.
 	/// </summary>
 	public enum RESULT
 	{
@@ -223,13 +223,13 @@ public class CommonSDK : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Lua-facing overload. Result 1 becomes true, anything else false. The Lua callback gets an
+	/// Lua-facing overload. Result SUCCESS becomes true, anything else false. The Lua callback gets an
 	/// empty adId on failure or when Data has no readable "adId".
 	/// </summary>
 	public void showVideo(string adId, LuaFunction cb)
     {
         StartCoroutine(showVideo(adId, (nResult, jsonCustomData) => {
-			bool result = (nResult == 1);
+			bool result = (nResult == (int)RESULT.SUCCESS);
 			string adid = string.Empty;
 			if(result) {
 			    try {
@@ -266,7 +266,7 @@ public class CommonSDK : MonoBehaviour
     {
         // Lua-facing overload. Lua receives the success flag and the "adId" from Data, empty when Data has none.
         StartCoroutine(showInter(adId, (nResult, jsonCustomData) => {
-			bool result = (nResult == 1);
+			bool result = (nResult == (int)RESULT.SUCCESS);
 			cb.call(result, jsonCustomData.ContainsKey("adId") ? (string)jsonCustomData["adId"] : string.Empty);
 		}));
     }
@@ -287,7 +287,7 @@ public class CommonSDK : MonoBehaviour
 		// Lua receives (result, type, num). type stays empty and num stays 0 when the call failed
 		// or Data lacks those fields.
 		StartCoroutine(showAdWall((nResult, jsonCustomData) => {
-			bool result = (nResult == 1);
+			bool result = (nResult == (int)RESULT.SUCCESS);
 			string type = string.Empty;
 			int num = 0;
 			if(result) {
@@ -355,7 +355,7 @@ public class CommonSDK : MonoBehaviour
 	{
 		// Lua gets only the success flag; Data is ignored.
 		StartCoroutine(saveData(files, (nResult, jsonCustomData) => {
-			bool result = (nResult == 1);
+			bool result = (nResult == (int)RESULT.SUCCESS);
 			cb.call(result);
 		}));
 	}
@@ -374,7 +374,7 @@ public class CommonSDK : MonoBehaviour
 	public void reloadData(LuaFunction cb)
 	{
 		StartCoroutine(reloadData((nResult, jsonCustomData) => {
-			bool result = (nResult == 1);
+			bool result = (nResult == (int)RESULT.SUCCESS);
 			cb.call(result);
 		}));
 	}
