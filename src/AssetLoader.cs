@@ -23,7 +23,7 @@ public class AssetLoader
 		}
 		AssetBundle bundle = AssetBundle.LoadFromFile(path);
 		loadedAssetBundle.Add("game.ab", bundle);
-		TextAsset ta = (TextAsset)bundle.LoadAsset<TextAsset>("Assets/ab_info.txt");
+		TextAsset ta = bundle.LoadAsset<TextAsset>("Assets/ab_info.txt");
 		JsonData t = JsonMapper.ToObject(ta.text);
 		foreach(string key in t.Keys)
 		{
@@ -37,7 +37,7 @@ public class AssetLoader
 		if(instance == null)
 		{
 			instance = new AssetLoader();
-			bool result = instance.Init();
+			instance.Init();
 		}
 
 		return instance;

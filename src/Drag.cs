@@ -42,7 +42,7 @@ public class Drag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHand
 		dragObj.transform.localScale = scale;
 		// The tint goes on the icon template after copying, so the copy keeps its original colour.
 		// OnEndDrag resets the template to white.
-		icon.GetComponent<Button>().targetGraphic.color = (Color)dragColor;
+		icon.GetComponent<Button>().targetGraphic.color = dragColor;
 
 		ObjFollowMouse(eventData);
 	}
